@@ -76,8 +76,7 @@ public class Nmove : MonoBehaviour
             rb2D.velocity = new Vector2(h_speed, rb2D.velocity.y);
             spRen.flipX = true;
             lsg = 1;
-            // The run animation reads player 2's ground flag, not Checkground.isGrounded.
-            if (Checkground1.isGrounde)
+            if (Checkground.isGrounded)
             {
                 animator.SetBool("Run", true);
             }
@@ -91,7 +90,7 @@ public class Nmove : MonoBehaviour
             rb2D.velocity = new Vector2(-h_speed, rb2D.velocity.y);
             spRen.flipX = false;
             lsg = 0;
-            if (Checkground1.isGrounde)
+            if (Checkground.isGrounded)
             {
                 animator.SetBool("Run", true);
             }
