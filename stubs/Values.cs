@@ -59,7 +59,7 @@ namespace UnityEngine
         internal static HashSet<string> held = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         internal static HashSet<string> before = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         public static bool GetKey(string name) => held.Contains(name);
-        public static bool GetKey(KeyCode key) => held.Contains(key.ToString());
+        public static bool GetKey(KeyCode key) => GetKey(key.ToString());
         public static bool GetKeyDown(string name) => held.Contains(name) && !before.Contains(name);
     }
 
