@@ -49,6 +49,7 @@ namespace UnityEngine
         public bool activeSelf => active;
         public void SetActive(bool value) => active = value;
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component, new()
         {

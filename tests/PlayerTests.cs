@@ -6,43 +6,145 @@ using Xunit;
 
 public class PlayerTests
 {
+    static void Touch(string sensor, bool enter) => Engine.Contact(Play.Find(sensor), "floor", enter);
+
     [Fact]
-    public void Player1WalksRunsJumpsAndAnimatesFromItsOwnFeet()
+    public void Job7_Player1WalksRunsJumpsAndAnimatesFromItsOwnFeet()
     {
-        Engine.Clear();
-        var player1 = new GameObject("Player1") { tag = "player1" };
-        var body = player1.AddComponent<Rigidbody2D>();
-        var sprite = player1.AddComponent<SpriteRenderer>();
-        var move = player1.AddComponent<Nmove>();
-        move.animator = player1.AddComponent<Animator>();
-        move.h_speed = 5; move.r_speed = 9; move.j_speed = 12;
-        move.golp = new[] { new GameObject("P1PunchLeft"), new GameObject("P1PunchRight") };
-        new GameObject("Player2") { tag = "player2" };
-        var feet1 = new GameObject("P1Feet");
-        feet1.AddComponent<Checkground>();
-        var feet2 = new GameObject("P2Feet");
-        feet2.AddComponent<Checkground1>();
-        Engine.Frame();
-        Engine.Contact(feet1, "floor", true);
-        Engine.Contact(feet2, "floor", true);
+        Play.Level();
+        var body = Play.Get<Rigidbody2D>("Player1");
+        var animator = Play.Get<Animator>("Player1");
+        Touch("P1Feet", true);
+        Touch("P2Feet", true);
 
         Engine.Hold("d");
         Engine.Frame();
         Assert.Equal(5, body.velocity.x);
-        Assert.True(sprite.flipX);
-        Assert.True(move.animator.GetBool("Run"));
+        Assert.True(Play.Get<SpriteRenderer>("Player1").flipX);
+        Assert.True(animator.GetBool("Run"));
 
-        Engine.Hold("d", "LeftShift");
+        Engine.Hold("a", "LeftShift");
         Engine.Frame();
-        Assert.Equal(9, body.velocity.x);
+        Assert.Equal(-9, body.velocity.x);
 
         Engine.Hold("w");
         Engine.Frame();
         Assert.Equal(12, body.velocity.y);
 
-        Engine.Contact(feet1, "floor", false);
+        Touch("P1Feet", false);
         Engine.Hold("d");
         Engine.Frame();
-        Assert.False(move.animator.GetBool("Run"));
+        Assert.False(animator.GetBool("Run"));
+        Assert.True(animator.GetBool("Jump"));
+    }
+
+    [Fact]
+    public void Job8_Player2WalksRunsJumpsAndPunchesOnItsOwnKeys()
+    {
+        Play.Level();
+        var body = Play.Get<Rigidbody2D>("Player2");
+        Touch("P2Feet", true);
+        Engine.Frame(30);
+
+        Engine.Hold("l");
+        Engine.Frame();
+        Assert.Equal(5, body.velocity.x);
+        Assert.True(Play.Get<Animator>("Player2").GetBool("Run"));
+
+        Engine.Hold("j", "N");
+        Engine.Frame();
+        Assert.Equal(-9, body.velocity.x);
+
+        Engine.Hold("i", "b");
+        Engine.Frame();
+        Assert.Equal(12, body.velocity.y);
+        Assert.True(Play.Find("P2PunchLeft").activeSelf);
+        Assert.False(Play.Find("P1PunchRight").activeSelf);
+    }
+
+    [Fact]
+    public void EachWallSensorKnocksItsPlayerAwayFromTheHitForAFewFrames()
+    {
+        foreach (var (sensor, player, tag, direction) in new[] {
+            ("P1WallLeft", "Player1", "dam2", 1), ("P1WallRight", "Player1", "dam2", -1),
+            ("P2WallLeft", "Player2", "dam", 1), ("P2WallRight", "Player2", "dam", -1) })
+        {
+            Play.Level();
+            var body = Play.Get<Rigidbody2D>(player);
+            var material = Play.Get<SpriteRenderer>(player).material;
+            Engine.Contact(Play.Find(sensor), tag, true);
+            Engine.Frame();
+            Assert.Equal(15 * direction, body.velocity.x);
+            Assert.Equal(Color.red, material.color);
+            Engine.Frame(15);
+            Assert.Equal((0f, Color.white), (body.velocity.x, material.color));
+        }
+    }
+
+    [Fact]
+    public void AWallJumpPushesAwayFromTheWallFor0_2Seconds()
+    {
+        foreach (var (sensor, player, key, direction) in new[] {
+            ("P1WallLeft", "Player1", "w", 1), ("P1WallRight", "Player1", "w", -1),
+            ("P2WallLeft", "Player2", "i", 1), ("P2WallRight", "Player2", "i", -1) })
+        {
+            Play.Level();
+            var body = Play.Get<Rigidbody2D>(player);
+            Touch(sensor, true);
+            Engine.Hold(key);
+            Engine.Frame();
+            Assert.Equal((10f * direction, 10f), (body.velocity.x, body.velocity.y));
+            Engine.Hold();
+            Engine.Frame(9);
+            Assert.Equal(10f * direction, body.velocity.x);
+            Engine.Frame(2);
+            Assert.Equal(0, body.velocity.x);
+        }
+    }
+
+    [Fact]
+    public void APunchHitboxLasts0_2SecondsAndTheNextNeeds0_6Seconds()
+    {
+        Play.Level();
+        var hitbox = Play.Find("P1PunchRight");
+        Engine.Frame(30);
+        Engine.Hold("z");
+        Engine.Frame();
+        Assert.True(hitbox.activeSelf);
+        Engine.Frame(8);
+        Assert.True(hitbox.activeSelf);
+        Engine.Frame(2);
+        Assert.False(hitbox.activeSelf);
+
+        Engine.Hold();
+        Engine.Frame(20);
+        Engine.Hold("z");
+        Engine.Frame();
+        Assert.False(hitbox.activeSelf);
+        Engine.Hold();
+        Engine.Frame(31);
+        Engine.Hold("z");
+        Engine.Frame();
+        Assert.True(hitbox.activeSelf);
+    }
+
+    [Fact]
+    public void TwoJumpsBeforeLandingAndBothComeBackOnTheGround()
+    {
+        Play.Level();
+        var body = Play.Get<Rigidbody2D>("Player1");
+        void Press() { Engine.Hold("w"); Engine.Frame(); Engine.Hold(); Engine.Frame(); }
+        Touch("P1Feet", true);
+        Press();
+        Touch("P1Feet", false);
+        body.velocity = new Vector2(0, 0);
+        Press();
+        Assert.True(body.velocity.y > 10);
+        body.velocity = new Vector2(0, 0);
+        Press();
+        Assert.Equal(0, body.velocity.y);
+        Touch("P1Feet", true);
+        Press();
+        Assert.True(body.velocity.y > 10);
     }
 }
