@@ -14,6 +14,7 @@ public class Destroyer : MonoBehaviour
     /// </summary>
     void OnTriggerEnter2D(Collider2D collision)
     {
+        if (anim.GetBool("dest")) return;
         if (collision.gameObject.tag == "dam")
         {
             db.apbg(n1, 100);

@@ -37,5 +37,6 @@ public class Leader : MonoBehaviour
         WWW coneccion = new WWW("http://localhost:3000/Assets/Scripts/db_cons.php?");
         yield return coneccion;
         ListUp(coneccion.text);
+        coneccion.Dispose();
     }
 }

@@ -11,7 +11,7 @@ public class MainMenu : MonoBehaviour
     public bool can;
     public GameObject main, creditos, levelgui, namerwd, bt_play;
     public GameObject[] ventanas = new GameObject[5];
-    Random rdn = new Random();
+    System.Random rdn = new System.Random();
     public GameObject[] cpl1 = new GameObject[4];
     public GameObject[] cpl2 = new GameObject[4];
     Manag inf;

@@ -150,11 +150,11 @@ public class Nmove : MonoBehaviour
         }
 
         // Pressing jump in the air against a wall starts a wall jump away from that side.
-        if (Input.GetKeyDown(bt_arriba[player]) && CheckWall_l.wallChecked_l && !Checkground.isGrounded && canjumpag)
+        if (Input.GetKey(bt_arriba[player]) && CheckWall_l.wallChecked_l && !Checkground.isGrounded && canjumpag)
         {
             lado = 1; cj = true;
         }
-        else if (Input.GetKeyDown(bt_arriba[player]) && CheckWall_r.wallChecked_r && !Checkground.isGrounded && canjumpag)
+        else if (Input.GetKey(bt_arriba[player]) && CheckWall_r.wallChecked_r && !Checkground.isGrounded && canjumpag)
         {
             lado = -1; cj = true;
         }
@@ -189,7 +189,7 @@ public class Nmove : MonoBehaviour
         // The hitbox stays active at most 0.2 s; a new punch needs z released and 0.6 s to pass.
         if (gt>= 0.2f || !Input.GetKey("z"))
         {
-            golp[lsg].SetActive(false);
+            golp[0].SetActive(false); golp[1].SetActive(false);
             animator.SetBool("Punch", false);
             gt = 0;
             cangolp = false;

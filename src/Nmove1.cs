@@ -173,14 +173,14 @@ public class Nmove1 : MonoBehaviour
             rb2D.velocity += Vector2.up * Physics2D.gravity.y * (lowJumpMultiplier) * Time.deltaTime;
         }
 
-        if (Input.GetKeyDown(bt_arriba[player]) && CheckWall_l1.wallChecked_l && !Checkground1.isGrounde && canjumpag)
+        if (Input.GetKey(bt_arriba[player]) && CheckWall_l1.wallChecked_l && !Checkground1.isGrounde && canjumpag)
         {
             lado = 1;
 
             cj = true;
         }
 
-        else if (Input.GetKeyDown(bt_arriba[player]) && CheckWall_r1.wallChecked_r && !Checkground1.isGrounde && canjumpag)
+        else if (Input.GetKey(bt_arriba[player]) && CheckWall_r1.wallChecked_r && !Checkground1.isGrounde && canjumpag)
         {
             lado = -1;
 
@@ -232,7 +232,7 @@ public class Nmove1 : MonoBehaviour
         // The hitbox stays active at most 0.2 s of holding, and releasing the key ends it at once.
         if (gt >= 0.2f || !Input.GetKey("b"))
         {
-            golp[lsg].SetActive(false);
+            golp[0].SetActive(false); golp[1].SetActive(false);
             animator.SetBool("Punch", false);
             gt = 0;
             cangolp = false;

@@ -68,8 +68,7 @@ namespace UnityEngine
         public static float deltaTime => 0.02f;
     }
 
-    // Not static, as in the engine: MainMenu makes one with new Random().
-    public class Random
+    public static class Random
     {
         static readonly System.Random source = new System.Random();
         public static int Range(int minInclusive, int maxExclusive) => source.Next(minInclusive, maxExclusive);
@@ -92,7 +91,7 @@ namespace UnityEngine
     }
 
     // A real HTTP GET, finished when made; text is the reply's body, or "" when the request fails.
-    public class WWW
+    public class WWW : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         public readonly string text = "";
@@ -104,5 +103,8 @@ namespace UnityEngine
         }
 
         public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
+
+        // The reply is read whole when the request is made, so nothing is left to release.
+        public void Dispose() { }
     }
 }

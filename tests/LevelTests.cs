@@ -57,7 +57,8 @@ public class LevelTests
         var box = Play.Find("Box");
         Engine.Contact(box, "dam", true);
         Assert.True(box.GetComponent<Animator>().GetBool("dest"));
-        var copy = Play.Find("Box(Clone)");
+        Engine.Contact(box, "dam2", true);
+        var copy = Assert.Single(Engine.Objects, o => o.name == "Box(Clone)");
         Assert.InRange(copy.transform.position.x, -20, 19);
         Assert.InRange(copy.transform.position.y, -2, 11);
         Engine.Frame(19);

@@ -60,6 +60,13 @@ public class PlayerTests
         Assert.Equal(12, body.velocity.y);
         Assert.True(Play.Find("P2PunchLeft").activeSelf);
         Assert.False(Play.Find("P1PunchRight").activeSelf);
+
+        // Turning while the punch is held: releasing it ends both sides' hitboxes.
+        Engine.Hold("l", "b");
+        Engine.Frame();
+        Engine.Hold();
+        Engine.Frame();
+        Assert.Empty(Play.Shown("P2Punch"));
     }
 
     [Fact]
@@ -126,6 +133,12 @@ public class PlayerTests
         Engine.Hold("z");
         Engine.Frame();
         Assert.True(hitbox.activeSelf);
+
+        Engine.Hold("a", "z");
+        Engine.Frame();
+        Engine.Hold();
+        Engine.Frame();
+        Assert.Empty(Play.Shown("P1Punch"));
     }
 
     [Fact]
