@@ -53,11 +53,10 @@ public class MainMenu : MonoBehaviour
     /// which sets n2, returns to 1 and shows the play button.
     /// </summary>
     public void playerSelector1(string pers) {
-        int cueer = cu_player;
         switch (pers) 
         {
             case ("c1"):
-                switch (cueer) 
+                switch (cu_player) 
                 {
                         case 1:
                         n1 = 0; cu_player++;
@@ -80,7 +79,7 @@ public class MainMenu : MonoBehaviour
                 }
             break;
             case ("c2"):
-                switch (cueer)
+                switch (cu_player)
                 {
                     case 1:
                         n1 = 1; cu_player++;
@@ -102,7 +101,7 @@ public class MainMenu : MonoBehaviour
                 }
             break;
             case ("c3"):
-                switch (cueer)
+                switch (cu_player)
                 {
                     case 1:
                         n1 = 2; cu_player++;
@@ -124,7 +123,7 @@ public class MainMenu : MonoBehaviour
                 }
             break;
             case ("c4"):
-                switch (cueer)
+                switch (cu_player)
                 {
                     case 1:
                         n1 = 3; cu_player++;
@@ -147,7 +146,7 @@ public class MainMenu : MonoBehaviour
             break;
             // Index 4 is past the end of the 4-slot arrays cpl1 and cpl2.
             case ("c5"):
-                switch (cueer)
+                switch (cu_player)
                 {
                     case 1:
                         n1 = 4; cu_player++;
@@ -171,7 +170,7 @@ public class MainMenu : MonoBehaviour
             // Integer Random.Range(0, 4) gives 0..3, so the choice stays inside the preview
             // arrays.
             case ("rnd"):
-                switch (cueer)
+                switch (cu_player)
                 {
                     case 1:
                         int r = Random.Range(0, 4);
