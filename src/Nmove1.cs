@@ -134,7 +134,7 @@ public class Nmove1 : MonoBehaviour
             
            // idle
         }
-        // Ground state comes from a shared static, so both players read the same flag.
+        // Ground state comes from player 2's own sensor, Checkground1.
         if (!Checkground1.isGrounde && !cj)
         {
             animator.SetBool("Jump", true);
@@ -217,7 +217,7 @@ public class Nmove1 : MonoBehaviour
         // temp counts time since the last punch; a new punch needs the key released and 0.6 s
         // elapsed.
         temp += Time.deltaTime;
-        // The punch key is the same for both players.
+        // The punch is always on the "b" key, whatever the player index.
         if (Input.GetKeyDown("b")|| Input.GetKey("b"))
         {
             if (cangolp)
