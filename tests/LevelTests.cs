@@ -6,7 +6,7 @@ using Xunit;
 public class LevelTests
 {
     [Fact]
-    public void Job9_APunchOnAWallSensorKnocksBackAndAKnockoutCostsALifeAndRespawns()
+    public void APunchOnAWallSensorKnocksBackAndAKnockoutCostsALifeAndRespawns()
     {
         var cons = Play.Level();
         var combate = Play.Get<Combate>("Player1");
@@ -28,7 +28,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job10_AFallRespawnsCostsALifeAndCreditsTheDamageToTheOpponent()
+    public void AFallRespawnsCostsALifeAndCreditsTheDamageToTheOpponent()
     {
         var cons = Play.Level();
         var combate = Play.Get<Combate>("Player2");
@@ -40,7 +40,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job11_AtNoLivesTheWinnerPanelShowsBothPlayersAndPoints()
+    public void AtNoLivesTheWinnerPanelShowsBothPlayersAndPoints()
     {
         Play.Level();
         Play.Get<Combate>("Player2").damage = 20;
@@ -51,7 +51,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job12_APunchBreaksABoxThatLeavesACopyAtARandomSpot()
+    public void APunchBreaksABoxThatLeavesACopyAtARandomSpot()
     {
         Play.Level();
         var box = Play.Find("Box");
@@ -69,7 +69,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job15_TheBackgroundScrollsAtATenthOfItsSpeed()
+    public void TheBackgroundScrollsAtATenthOfItsSpeed()
     {
         Play.Level();
         var material = Play.Get<Renderer>("Background").material;
@@ -79,7 +79,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job16_PlatformsGoBackAndForthOrJumpBackToTheirStart()
+    public void PlatformsGoBackAndForthOrJumpBackToTheirStart()
     {
         Play.Level();
         var platform = new List<float>();

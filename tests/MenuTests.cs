@@ -5,7 +5,7 @@ using Xunit;
 public class MenuTests
 {
     [Fact]
-    public void Job1_OneWindowAtATimeAndClosingTheNamerFillsEmptyNames()
+    public void OneWindowAtATimeAndClosingTheNamerFillsEmptyNames()
     {
         var menu = Play.Menu();
         var windows = new[] { "main", "p_selec", "levels", "credits", "menu" };
@@ -22,7 +22,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job3_PicksAlternateShowTheirPreviewAndThePlayButtonFollowsPlayer2()
+    public void PicksAlternateShowTheirPreviewAndThePlayButtonFollowsPlayer2()
     {
         var menu = Play.Menu();
         Assert.False(Play.Find("Play").activeSelf);
@@ -40,7 +40,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job4_TheLevelShowsTheChoicesHandedOnThroughManag()
+    public void TheLevelShowsTheChoicesHandedOnThroughManag()
     {
         var cons = Play.Level(pick1: "c2", pick2: "c3", level: "2");
         var manager = Play.Get<Manag>("Manager");
@@ -54,7 +54,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job5_TheMusicGetsItsClipAndTheFartButtonPlays()
+    public void TheMusicGetsItsClipAndTheFartButtonPlays()
     {
         var menu = Play.Menu();
         Assert.Same(menu.clip, Play.Get<AudioSource>("Music").clip);
@@ -63,7 +63,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job14_ToMenuLeavesTheLevelAndKeepsManag()
+    public void ToMenuLeavesTheLevelAndKeepsManag()
     {
         Play.Level();
         var manager = Play.Find("Manager");

@@ -9,7 +9,7 @@ public class PlayerTests
     static void Touch(string sensor, bool enter) => Engine.Contact(Play.Find(sensor), "floor", enter);
 
     [Fact]
-    public void Job7_Player1WalksRunsJumpsAndAnimatesFromItsOwnFeet()
+    public void Player1WalksRunsJumpsAndAnimatesFromItsOwnFeet()
     {
         Play.Level();
         var body = Play.Get<Rigidbody2D>("Player1");
@@ -39,7 +39,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void Job8_Player2WalksRunsJumpsAndPunchesOnItsOwnKeys()
+    public void Player2WalksRunsJumpsAndPunchesOnItsOwnKeys()
     {
         Play.Level();
         var body = Play.Get<Rigidbody2D>("Player2");

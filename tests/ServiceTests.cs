@@ -28,7 +28,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void Job2_SeterRegistersBothNamesWithNoPoints()
+    public void SeterRegistersBothNamesWithNoPoints()
     {
         var menu = Play.Menu();
         menu.savename(Name("Nadia"));
@@ -40,7 +40,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void Job6_TheMenuAsksTheServerAtStartAndAnErrorReplyKeepsTheNotice()
+    public void TheMenuAsksTheServerAtStartAndAnErrorReplyKeepsTheNotice()
     {
         Play.Menu();
         Assert.False(Play.Find("NoConnection").activeSelf);
@@ -55,7 +55,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void Job9And10_AFallCreditsTheFallersDamageToTheOtherPlayersName()
+    public void AFallCreditsTheFallersDamageToTheOtherPlayersName()
     {
         Play.Level(Name("Fabio"), Name("Flor"));
         Play.Get<Combate>("Player2").damage = 12.5f;
@@ -68,7 +68,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void Job12_ABoxBrokenByPlayer2GivesPlayer2sName100()
+    public void ABoxBrokenByPlayer2GivesPlayer2sName100()
     {
         Play.Level(Name("Bruno"), Name("Bea"));
         Engine.Contact(Play.Find("Box"), "dam2", true);
@@ -78,7 +78,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void Job13_TheLeaderboardListsPlayersHighestFirst()
+    public void TheLeaderboardListsPlayersHighestFirst()
     {
         Play.Menu();
         var db = Play.Get<db_con>("Manager");
@@ -90,7 +90,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void Job17_ASecondCreditAddsToTheFirstAndANameWithASpaceOrAmpersandArrivesWhole()
+    public void ASecondCreditAddsToTheFirstAndANameWithASpaceOrAmpersandArrivesWhole()
     {
         Play.Menu();
         var db = Play.Get<db_con>("Manager");
