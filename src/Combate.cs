@@ -105,9 +105,9 @@ public class Combate : MonoBehaviour
          switch(nj) 
         {
             case 1:
-                db.apbg(nams[1], amt) ;break;
+                db.addPoints(nams[1], amt) ;break;
             case 2:
-                db.apbg(nams[0], amt); break;
+                db.addPoints(nams[0], amt); break;
 
         }
 

@@ -17,7 +17,7 @@ public class Destroyer : MonoBehaviour
         if (anim.GetBool("dest")) return;
         if (collision.gameObject.tag == "dam")
         {
-            db.apbg(n1, 100);
+            db.addPoints(n1, 100);
             anim.SetBool("dest", true);
             // The copy is spawned before the delayed destroy, so it exists before this object goes
             // away.
@@ -27,7 +27,7 @@ public class Destroyer : MonoBehaviour
         }
         if (collision.gameObject.tag == "dam2")
         {
-            db.apbg(n2, 100);
+            db.addPoints(n2, 100);
             anim.SetBool("dest", true);
             GenerateSelf();
             Destroy(gameObject, 0.4f);

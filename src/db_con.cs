@@ -26,7 +26,7 @@ public class db_con : MonoBehaviour
     }
 
 
-    public void apbg(string name, int pt)
+    public void addPoints(string name, int pt)
     {
 
         StartCoroutine(addpts(name, pt));

@@ -82,9 +82,9 @@ public class ServiceTests
     {
         Play.Menu();
         var db = Play.Get<db_con>("Manager");
-        db.apbg(Name("Lia"), 5);
-        db.apbg(Name("Leo"), 30);
-        db.apbg(Name("Luz"), 10);
+        db.addPoints(Name("Lia"), 5);
+        db.addPoints(Name("Leo"), 30);
+        db.addPoints(Name("Luz"), 10);
         var mine = new[] { Name("Leo") + " 30", Name("Luz") + " 10", Name("Lia") + " 5" };
         Assert.Equal(mine, Board().Where(mine.Contains));
     }
@@ -95,8 +95,8 @@ public class ServiceTests
         Play.Menu();
         var db = Play.Get<db_con>("Manager");
         string name = Name("Ana María & Co");
-        db.apbg(name, 5);
-        db.apbg(name, 7);
+        db.addPoints(name, 5);
+        db.addPoints(name, 7);
         Assert.Contains(name + " 12", Board());
     }
 }
